@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
 using Microsoft.Reporting.WebForms;
+using Resources = IT.Resources;
 
 
 /// <summary>
@@ -795,7 +796,7 @@ public static string GoUrlNotLang()
 
     /// <summary>
     /// Fills the same station text and values as LoadStation, into a SelectBoxControl, without
-    /// adding a placeholder item.
+    /// adding a placeholder item, so station i is item i.
     /// </summary>
     public static bool LoadStationEx(Guid relationId, IT.SelectBoxControl drop, int groupId)
     {
@@ -821,7 +822,7 @@ public static string GoUrlNotLang()
                 {
                     if (Station[i].Firstname != null)
                     {
-                        drop.Items[i + 1].Attributes["style"] = "color:#0086EF;";
+                        drop.Items[i].Attributes["style"] = "color:#0086EF;";
                     }
                 }
                 catch

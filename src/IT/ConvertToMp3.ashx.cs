@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Linq;
 using System.IO;
+using System.Web.SessionState;
 using System.Global;
 using IT.LanbeBex_Lib;
 using IT.Data;
@@ -11,7 +12,7 @@ namespace IT
     /// <summary>
     /// Descripción breve de ConvertToMp3
     /// </summary>
-    public class ConvertToMp3 : IHttpHandler
+    public class ConvertToMp3 : IHttpHandler, IRequiresSessionState
     {
         public void ProcessRequest(HttpContext context)
         {
@@ -34,6 +35,14 @@ namespace IT
                     return;
                 }
                 string mp3Path = ResultPath + ".mp3";
+                if (!File.Exists(mp3Path))
+                {
+                    using (var lame = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("lame", "--quiet \"" + ResultPath + "\" \"" + mp3Path + "\"") { UseShellExecute = false }))
+                    {
+                        lame.WaitForExit();
+                    }
+                }
+                context.Response.TransmitFile(mp3Path);
             }
         }
 

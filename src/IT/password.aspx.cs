@@ -10,7 +10,7 @@ namespace IT
 {
     public partial class password : BasePage
     {
-        GoMyidEntities db = new GoMyidEntities();
+        LanbeBexEntities db = new LanbeBexEntities();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)

@@ -10,7 +10,7 @@ namespace IT
     public partial class register : BasePage
     {
         public bool TRegistered { get; set; }
-        GoMyidEntities db = new GoMyidEntities();
+        LanbeBexEntities db = new LanbeBexEntities();
         protected void Page_Load(object sender, EventArgs e)
         {
             TRegistered = false;
@@ -231,7 +231,7 @@ namespace IT
                 CreateDate = DateTime.Now,
             };
 
-            GoMyidEntities db0ttttttt = new GoMyidEntities();
+            LanbeBexEntities db0ttttttt = new LanbeBexEntities();
             db0ttttttt.Logs.Add(log);
             db0ttttttt.SaveChanges();
 
@@ -242,7 +242,7 @@ namespace IT
                 SessionEx.Users.AddLoginSessionList(0, f.BusinessId, 0, f.RelationId, f.Name, f.Firstname + " " + f.Lastname, rnd.Next(1111, 9999), fntttt.Protection, fntttt.Inventory, fntttt.Activities, fntttt.Record, fntttt.Press, fntttt.Extension);
                 if (GateType.TCompiler == GateType.TRelase.cpOnPremise)
                 {
-                    Response.Redirect("/GoMyid/User/default.aspx");
+                    Response.Redirect("/LanbeBex/User/default.aspx");
 
                 }
                 else

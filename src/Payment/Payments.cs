@@ -1,5 +1,4 @@
 using System;
-using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.SqlTypes;
 using System.Linq;
 using System.Net;
@@ -164,7 +163,7 @@ namespace Payment
             string MotoInd = "N";
             string InstallmentCnt = Installment;
 
-            string THALASSA_URL = "https://sanalposprov.garanti.com.tr/VPServlet";
+            string THALASSA_URL = System.Configuration.ConfigurationManager.AppSettings["GarantiPosUrl"] ?? "https://sanalposprov.garanti.com.tr/VPServlet";
 
             // The inner hash uses the terminal id with a leading "0" while the outer hash uses it
             // bare, e.g. "1234567" becomes "01234567" here. Both hashes are upper-cased hex SHA-1.
@@ -274,7 +273,7 @@ namespace Payment
             string MotoInd = "N";
             string InstallmentCnt = Installment;
 
-            string THALASSA_URL = "https://www.sanalakpos.com/fim/api";
+            string THALASSA_URL = System.Configuration.ConfigurationManager.AppSettings["AkbankPosUrl"] ?? "https://www.sanalakpos.com/fim/api";
 
 
             string sSecurityData = GetSHA1(ProvisionPassword + TerminalIDWithZero).ToUpper();
@@ -370,7 +369,7 @@ namespace Payment
             string MotoInd = "N";
             string InstallmentCnt = Installment;
 
-            string THALASSA_URL = "https://sanalpos.isbank.com.tr/fim/api";
+            string THALASSA_URL = System.Configuration.ConfigurationManager.AppSettings["IsBankPosUrl"] ?? "https://sanalpos.isbank.com.tr/fim/api";
 
             string sSecurityData = GetSHA1(ProvisionPassword + TerminalIDWithZero).ToUpper();
             string sHashedPassword = GetSHA1(OrderID + TerminalID + Number + AMOUNT + sSecurityData).ToUpper();

@@ -8,7 +8,7 @@ namespace IT.User
 {
     public partial class app : BasePage
     {
-        GoMyidEntities db = new GoMyidEntities();
+        LanbeBexEntities db = new LanbeBexEntities();
         protected void Page_Load(object sender, EventArgs e)
         {
             // Only builds other than the on-premise one run the licence check. It runs on every

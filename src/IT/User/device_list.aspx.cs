@@ -10,7 +10,7 @@ namespace IT.User
 {
     public partial class device_list : BasePage
     {
-        GoMyidEntities db = new GoMyidEntities();
+        LanbeBexEntities db = new LanbeBexEntities();
         protected void Page_Load(object sender, EventArgs e)
         {
             // Outside the on-premise build, a failed inventory check leaves the page viewable but
@@ -145,8 +145,8 @@ namespace IT.User
         protected void gwList_PageIndexChanging(object sender, GridViewPageEventArgs e)
         {
             gwList.PageIndex = e.NewPageIndex;
-            // Paging reloads with the add panel's group and the current search text, not drGroup0.
-            int groupId = Convert.ToInt32(drGroup.SelectedItem.Value);
+            // Paging reloads with the search panel's group and the current search text.
+            int groupId = Convert.ToInt32(drGroup0.SelectedItem.Value);
             LoadUsersList(groupId);
         }  
         protected void gwList_RowDataBound(object sender, GridViewRowEventArgs e)
@@ -297,7 +297,7 @@ namespace IT.User
             var query = db.DeviceList.Where(p => p.RelationId == relationId && p.UsersId == usersId).ToList();
             db.DeviceList.RemoveRange(query); db.SaveChanges();
 
-            int groupId = Convert.ToInt32(drGroup.SelectedItem.Value);
+            int groupId = Convert.ToInt32(drGroup0.SelectedItem.Value);
             LoadUsersList(groupId);
 
             Error1.ErrorList(true, Resources.Language.Device_List_IsDelete, ErrorTag.Edit);

@@ -10,7 +10,7 @@ namespace IT.User
 {
     public partial class device_print : BasePage
     {
-        GoMyidEntities db = new GoMyidEntities();
+        LanbeBexEntities db = new LanbeBexEntities();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!this.Page.IsPostBack)

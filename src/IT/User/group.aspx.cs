@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using IT.Data;
 using System.Drawing;
-using System.Data.Entity;
 using System.Web.UI.WebControls;
 using System.Collections.Generic;
 
@@ -57,7 +56,7 @@ namespace IT.User
             }
             else
             {
-                ErrorNoData.ErrorList(true, Resources.Language.Group_RuleNoData, true, Resources.Language.Group_RuleLink, "../User/group_role.aspx", ErrorTag.Nothing);
+                ErrorNoData.ErrorList(true, Resources.Language.Group_RuleNoData, true, Resources.Language.Group_RuleLink, "../User/group_rule.aspx", ErrorTag.Nothing);
             }
         }
 
@@ -202,7 +201,7 @@ namespace IT.User
                 switch (arr[i])
                 {
                     case "1":
-                        Authorize = Static.GetDiv(Resources.Language.Group_Rule1, Static.TDivs.cAuthorize);
+                        Authorize += Static.GetDiv(Resources.Language.Group_Rule1, Static.TDivs.cAuthorize);
                         break;
                     case "2":
                         Authorize += Static.GetDiv(Resources.Language.Group_Rule2, Static.TDivs.cAuthorize);

@@ -2,7 +2,7 @@ namespace IT.User
 {
     public partial class group
     {
-        protected global::UserControl_Error Error1;
+        protected global::IT.UserControl_Error Error1;
 
         protected global::System.Web.UI.WebControls.HiddenField hdf1;
 
@@ -26,7 +26,7 @@ namespace IT.User
 
         protected global::System.Web.UI.WebControls.Button btnSave;
 
-        protected global::UserControl_Error ErrorNoData;
+        protected global::IT.UserControl_Error ErrorNoData;
 
         protected global::System.Web.UI.WebControls.GridView gwList;
 

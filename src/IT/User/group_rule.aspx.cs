@@ -410,11 +410,9 @@ namespace IT.User
             var max = values.Length;
             for (var i = 0; i < values.Length; i++, max--)
             {
-                // Every other branch appends, but this one assigns, so the order of ids in
-                // Authorize affects what is shown.
                 if (values[i] == ((byte)TRule.auScreen).ToString())
                 {
-                    text = Static.GetDiv(Resources.Language.Group_Rule1, Static.TDivs.cAuthorize);
+                    text += Static.GetDiv(Resources.Language.Group_Rule1, Static.TDivs.cAuthorize);
                     continue;
                 }
                 if (values[i] == ((byte)TRule.auMultiScreen).ToString())

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="support.asmx.cs" Class="BradeTia.Service.support" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="security.ashx.cs" Class="IT.security" %>
