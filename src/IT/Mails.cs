@@ -1,5 +1,6 @@
 using System.Configuration;
 using System.Net;
+using System.Net.Configuration;
 using System.Net.Mail;
 
 namespace IT
@@ -17,6 +18,11 @@ namespace IT
                 message.Subject = subject;
                 message.Body = htmlBody;
                 message.IsBodyHtml = true;
+                // Mono's SmtpClient takes only the network part of the settings: the delivery method and
+                // pickup folder are set here from the same section.
+                var smtp = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                client.DeliveryMethod = smtp.DeliveryMethod;
+                client.PickupDirectoryLocation = smtp.SpecifiedPickupDirectory.PickupDirectoryLocation;
                 client.Send(message);
             }
         }
