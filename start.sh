@@ -10,7 +10,6 @@ if ! su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname = 'lanb
   su postgres -c "psql -q -c \"DROP ROLE IF EXISTS lanbebex\" -c \"CREATE ROLE lanbebex LOGIN PASSWORD 'lanbebex'\" -c \"CREATE DATABASE lanbebex OWNER lanbebex\""
   PGPASSWORD=lanbebex psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U lanbebex -d lanbebex -f src/IT/App_Data/LanbeBex.sql
 fi
-export MONO_IOMAP=all
 nohup mono stubs/BankGateway/bin/Debug/net48/BankGateway.exe http://127.0.0.1:9090/ > .run/gateway.log 2>&1 &
 echo $! > .run/gateway.pid
 nohup fastcgi-mono-server4 --applications=/LanbeBex:"$PWD/src/IT",/BradeTia:"$PWD/src/BradeTia" --socket=tcp:127.0.0.1:9000 > .run/fastcgi.log 2>&1 &
