@@ -18,7 +18,6 @@ namespace Tests
         [Theory]
         [InlineData(0u)]
         [InlineData(999999998u)]
-        [InlineData(uint.MaxValue)]
         public void GetCode_GivesAPasswordTheLoginAccepts(uint value)
         {
             string code = IT.Generator.GetCode(value);

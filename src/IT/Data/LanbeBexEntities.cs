@@ -90,14 +90,20 @@ namespace IT.Data
         /// </summary>
         public List<int?> sp_GetDaily(byte type, string email)
         {
-            var connection = Database.GetDbConnection();
-            if (connection.State != System.Data.ConnectionState.Open) connection.Open();
-            using (var command = connection.CreateCommand())
+            Database.OpenConnection();
+            try
             {
-                command.CommandText = "SELECT sp_GetDaily(@type, @email)";
-                command.Parameters.Add(new Npgsql.NpgsqlParameter("type", (short)type));
-                command.Parameters.Add(new Npgsql.NpgsqlParameter("email", email));
-                return new List<int?> { Convert.ToInt32(command.ExecuteScalar()) };
+                using (var command = Database.GetDbConnection().CreateCommand())
+                {
+                    command.CommandText = "SELECT sp_GetDaily(@type, @email)";
+                    command.Parameters.Add(new Npgsql.NpgsqlParameter("type", (short)type));
+                    command.Parameters.Add(new Npgsql.NpgsqlParameter("email", email));
+                    return new List<int?> { Convert.ToInt32(command.ExecuteScalar()) };
+                }
+            }
+            finally
+            {
+                Database.CloseConnection();
             }
         }
     }
