@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
@@ -52,7 +51,7 @@ namespace IT
 
     public static class Generator
     {
-        private const string Chars = "abcdefghjkmnpqrstuvwxyz23456789AB";
+        private const string Chars = "abcdefghjkmnpqrstuvwxyz23456789A";
 
         /// <summary>
         /// Eight characters for every value: seven from the value's 5-bit groups and its last decimal digit.
