@@ -16,7 +16,7 @@ nohup fastcgi-mono-server4 --applications=/LanbeBex:"$PWD/src/IT",/BradeTia:"$PW
 echo $! > .run/fastcgi.pid
 nginx -p "$PWD/" -c nginx.conf
 for i in $(seq 1 120); do
-  curl -s -o /dev/null -m 60 http://127.0.0.1:8080/LanbeBex/default2.aspx && break
+  curl -sf -o /dev/null -m 60 http://127.0.0.1:8080/LanbeBex/default2.aspx && break
   sleep 1
 done
 echo "Login page: http://127.0.0.1:8080/LanbeBex/default2.aspx"
