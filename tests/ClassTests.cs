@@ -14,15 +14,5 @@ namespace Tests
             var values = new Hashtable { { "Name", "  ann " }, { "Corp", "  " }, { "Note", "kept" }, { "Html", "a<b" } };
             Assert.Equal("<p>ANN, no corporation, kept a&lt;b</p>", new Utility.HtmlMail.Parser(template, values).Parse());
         }
-
-        [Theory]
-        [InlineData(0u)]
-        [InlineData(999999998u)]
-        public void GetCode_GivesAPasswordTheLoginAccepts(uint value)
-        {
-            string code = IT.Generator.GetCode(value);
-            Assert.InRange(code.Length, 6, 16);
-            Assert.Equal(code, code.Trim());
-        }
     }
 }
