@@ -84,6 +84,32 @@ namespace Tests
         }
 
         [Fact]
+        public void AppRuleApplications_AddTwoDeleteOne_AndTheRuleCountsOne()
+        {
+            var site = new Site();
+            site.SignUpAndLogin(Site.Unique("applist"));
+            site.Get("LanbeBex/User/app.aspx").Post("__EVENTTARGET", "lbtnGroup").Post("txtName", "Browsers", "btnSave", "Save");
+            site.Click("btnDefination");
+            Assert.Contains("/LanbeBex/User/app_list.aspx?Id=", site.Url);
+            Assert.Contains("<h1>Browsers</h1>", site.Html);
+            site.Post("txtName", "Chrome", "btnSave", "Save").Post("txtName", "Firefox", "btnSave", "Save");
+            Assert.Equal("The application was added.", site.Message());
+            site.Post(site.ButtonName("btnRemove", 0), "Delete");
+            Assert.Equal("The record was deleted.", site.Message());
+            Assert.Contains("Firefox", site.Html);
+            Assert.DoesNotContain("Chrome", site.Html);
+            Assert.Contains("1 rows", site.Get("LanbeBex/User/app.aspx").Html);
+        }
+
+        [Fact]
+        public void UserPages_WithoutALogin_GoToTheLoginPage()
+        {
+            var site = new Site().Get("LanbeBex/User/group.aspx");
+            Assert.EndsWith("/LanbeBex/default2.aspx", site.Url);
+            Assert.Equal(0L, Convert.ToInt64(Site.Sql("SELECT count(*) FROM \"GRule\" WHERE \"RelationId\" = @p0", Guid.Empty)));
+        }
+
+        [Fact]
         public void Devices_AssignmentShowsInTheUsersRow_AndPrintsWithTotal()
         {
             // A German browser: BasePage still formats the report's date as yyyy-MM-dd.

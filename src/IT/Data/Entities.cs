@@ -95,6 +95,7 @@ namespace IT.Data
         public int AppListId { get; set; }
         public Guid RelationId { get; set; }
         public int AppId { get; set; }
+        public string Name { get; set; }
     }
 
     public class WorkTime
