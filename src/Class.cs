@@ -552,8 +552,7 @@ public class BasePage : System.Web.UI.Page
                 cinfo = new System.Globalization.CultureInfo(HttpContext.Current.Session["culture"].ToString());
             }
 
-            // TLang is static and shared by every concurrent request, so it is set again from this
-            // request's session each time.
+            // TLang belongs to this request, so it is set from this request's session each time.
             if (Session["outlang"] != null) Static.TLang = Session["outlang"].ToString();
 
             // CreateSpecificCulture gives a new writable instance, so the overrides below do not
@@ -641,9 +640,14 @@ public static class Static
 {
 
     /// <summary>
-    /// One value for the whole application domain. BasePage overwrites it on every request.
+    /// Kept with the current request, so concurrent requests keep their own language. BasePage
+    /// sets it on every request.
     /// </summary>
-    public static string TLang { get; set; }
+    public static string TLang
+    {
+        get { return HttpContext.Current.Items["TLang"] as string; }
+        set { HttpContext.Current.Items["TLang"] = value; }
+    }
     public static string GoUrlExsss()
     {
         var requst = HttpContext.Current.Request;
@@ -729,7 +733,7 @@ public static string GoUrlNotLang()
     /// </summary>
     public static bool LoadGroup(Guid relationId, DropDownList drop, bool alluser)
     {
-        IT.Data.LanbeBexEntities db = new IT.Data.LanbeBexEntities();
+        using var db = new IT.Data.LanbeBexEntities();
         var Group = db.Groups.Where(p => p.RelationId == relationId).OrderBy(p => p.Name).ToList();
         if (Group != null)
         {
@@ -752,7 +756,7 @@ public static string GoUrlNotLang()
     }
     public static bool LoadStation(Guid relationId, DropDownList drop, int groupId)
     {
-        IT.Data.LanbeBexEntities db = new IT.Data.LanbeBexEntities();
+        using var db = new IT.Data.LanbeBexEntities();
         var Station = db.sp_GetStation(relationId, Guid.Empty, Guid.Empty, 0, "", groupId, true, 1).Select(p => p).ToList();
         if (Station != null)
         {
@@ -800,7 +804,7 @@ public static string GoUrlNotLang()
     /// </summary>
     public static bool LoadStationEx(Guid relationId, IT.SelectBoxControl drop, int groupId)
     {
-        IT.Data.LanbeBexEntities db = new IT.Data.LanbeBexEntities();
+        using var db = new IT.Data.LanbeBexEntities();
         var Station = db.sp_GetStation(relationId, Guid.Empty, Guid.Empty, 0, "", groupId, true, 1).Select(p => p).ToList();
         if (Station != null)
         {

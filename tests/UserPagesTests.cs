@@ -32,6 +32,9 @@ namespace Tests
             // The Default group sorts first: its row buttons are the first ones.
             site.Click("btnEdit").Post("txtGroup", "Renamed", "btnSave", "Update");
             Assert.Equal("The Default group cannot be renamed.", site.Message());
+            // Cancel leaves edit mode, so the next save adds a group.
+            site.Click("btnCancel").Post("__EVENTTARGET", "lbtnShow").Post("txtGroup", "Support", "btnSave", "Save");
+            Assert.Equal("The group was added.", site.Message());
             site.Get("LanbeBex/User/group.aspx").Post(site.ButtonName("btnRemove", 0), "Delete");
             Assert.Equal("The Default group cannot be deleted.", site.Message());
 
@@ -64,6 +67,8 @@ namespace Tests
             site.Post("txtGroup", "Office", "cboxRole$0", "5", "cboxRole$1", "6", "btnSave", "Update");
             Assert.Equal("5,6", Site.Sql("SELECT \"Authorize\" FROM \"GRule\" WHERE \"RelationId\" = @p0 AND \"Name\" = 'Office'", relationId));
             Assert.False((bool)Site.Sql("SELECT \"IsSend\" FROM \"Usb\" WHERE \"RelationId\" = @p0", relationId));
+            site.Post(site.ButtonName("btnEdit", 1), "Edit").Click("btnCancel").Post("__EVENTTARGET", "lbtnShow").Post("txtGroup", "Lab", "btnSave", "Save");
+            Assert.Equal("The rule was added.", site.Message());
         }
 
         [Fact]
@@ -81,6 +86,8 @@ namespace Tests
             site.Post("__EVENTTARGET", "lbtnGroup").Post("txtName", "Games", "cbox$0", group, "btnSave", "Save");
             Assert.Equal("A ticked group is already used by another rule.", site.Message());
             Assert.Equal(1L, Convert.ToInt64(Site.Sql("SELECT count(*) FROM \"App\" WHERE \"RelationId\" = @p0", relationId)));
+            site.Get("LanbeBex/User/app.aspx").Click("btnEdit").Click("btnCancel").Post("__EVENTTARGET", "lbtnGroup").Post("txtName", "Games", "btnSave", "Save");
+            Assert.Equal("The rule was added.", site.Message());
         }
 
         [Fact]
@@ -123,12 +130,43 @@ namespace Tests
             site.Post("gwDeviceList$ctl02$chAdd", "on", "gwDeviceList$ctl02$txtQuantity", "2", "gwDeviceList$ctl03$chAdd", "on", "btnSave", "Save");
             Assert.Equal("The devices were assigned.", site.Message());
             Assert.Contains("<td>MacBook</td><td>Computer</td><td>2</td>", site.Html.Replace("\r", "").Replace("\n", "").Replace(" ", ""));
+            // A cleared quantity fails the save and keeps every assignment.
+            site.Click("btnInEdit").Post("gwDeviceList$ctl02$chAdd", "on", "gwDeviceList$ctl03$chAdd", "on", "gwDeviceList$ctl03$txtQuantity", "", "btnSave", "Save");
+            Assert.Equal(2L, Convert.ToInt64(Site.Sql("SELECT count(*) FROM \"DeviceList\" WHERE \"UsersId\" = @p0", user)));
 
             site.Get("LanbeBex/User/device_print.aspx?id=" + user);
             Assert.Contains("Total Product Line: [2]", site.Html);
             Assert.Contains("MacBook", site.Html);
             Assert.DoesNotContain("Dell 24", site.Html);
             Assert.Contains("<td>" + DateTime.Now.ToString("yyyy-MM-dd") + "</td>", site.Html);
+        }
+
+        [Fact]
+        public void Devices_AddAndEditForAUserOfAnotherGroup()
+        {
+            var site = new Site();
+            Guid relationId = site.SignUpAndLogin(Site.Unique("devgroup"));
+            int sales = Convert.ToInt32(Site.Sql("INSERT INTO \"Groups\" (\"RelationId\", \"Name\") VALUES (@p0, 'Sales') RETURNING \"GroupsId\"", relationId));
+            int user = AddUser(relationId, sales, "Eve");
+            Site.Sql("INSERT INTO \"DeviceStock\" (\"RelationId\", \"TypeId\", \"Name\", \"Quantity\") VALUES (@p0, 1, 'ThinkPad', 10)", relationId);
+
+            site.Get("LanbeBex/User/device_list.aspx").Post("drGroup0", sales.ToString(), "btnSearch", "Search").Click("btnInEdit");
+            Assert.Equal("Choose the devices to add for this user.", site.Message());
+            site.Post("gwDeviceList$ctl02$chAdd", "on", "btnSave", "Save");
+            Assert.Equal(sales, Convert.ToInt32(Site.Sql("SELECT \"GroupsId\" FROM \"DeviceList\" WHERE \"UsersId\" = @p0", user)));
+
+            site.Get("LanbeBex/User/device_list.aspx").Post("drGroup0", sales.ToString(), "btnSearch", "Search").Click("btnInEdit");
+            Assert.Equal("Edit the user's devices.", site.Message());
+        }
+
+        [Fact]
+        public void DevicePages_WithoutGroups_ShowNoData()
+        {
+            var site = new Site();
+            Guid relationId = site.SignUpAndLogin(Site.Unique("nogroup"));
+            Site.Sql("DELETE FROM \"Groups\" WHERE \"RelationId\" = @p0", relationId);
+            Assert.Equal("No data.", site.Get("LanbeBex/User/device_list.aspx").Message());
+            Assert.Equal("No data.", site.Get("LanbeBex/User/device_print.aspx").Message());
         }
 
         [Fact]

@@ -144,6 +144,7 @@ namespace IT
                 Error1.ErrorList(true, Resources.Language.Security1, ErrorTag.Alert);
                 return;
             }
+            Session.Remove("Securitycode");
             int countryid = 0;
             string corporation = "";
             string mail = "";
@@ -231,7 +232,7 @@ namespace IT
                 CreateDate = DateTime.Now,
             };
 
-            LanbeBexEntities db0ttttttt = new LanbeBexEntities();
+            using LanbeBexEntities db0ttttttt = new LanbeBexEntities();
             db0ttttttt.Logs.Add(log);
             db0ttttttt.SaveChanges();
 

@@ -129,10 +129,8 @@ namespace Payment
             string Number = CardNumber.Replace(".", "").Replace(",", "").Replace(" ", "").Trim();
             string ExpireDate = GetExpire(ExpireMonth, ExpireYear);
             string CVV2Code = CVV2;
-            // Only the separator is removed, so the fractional digit count follows the decimal's
-            // scale: 12.50m gives "1250". Both "." and "," are stripped because ToString follows
-            // the current culture.
-            string AMOUNT = Amount.ToString().Replace(".", "").Replace(",", "");
+            // The amount in minor units, whatever the decimal's scale: 12.5m and 12.50m give "1250".
+            string AMOUNT = (Amount * 100).ToString("0", System.Globalization.CultureInfo.InvariantCulture);
             string trntype = "sales";
             string CurrencyCode = "949";
             // These are ISO 4217 numeric codes. Any unlisted enum value falls back to 949, the
@@ -199,7 +197,7 @@ namespace Payment
                 System.IO.Stream os = req.GetRequestStream();
                 os.Write(bytes, 0, bytes.Length);
                 os.Close();
-                System.Net.WebResponse resp = req.GetResponse();
+                using System.Net.WebResponse resp = req.GetResponse();
                 Console.WriteLine(((HttpWebResponse)resp).StatusDescription);
                 os = resp.GetResponseStream();
                 System.IO.StreamReader sr = new System.IO.StreamReader(os);
@@ -244,7 +242,7 @@ namespace Payment
             string Number = CardNumber.Replace(".", "").Replace(",", "").Replace(" ", "").Trim();
             string ExpireDate = GetExpire(ExpireMonth, ExpireYear);
             string CVV2Code = CVV2;
-            string AMOUNT = Amount.ToString().Replace(".", "").Replace(",", "");
+            string AMOUNT = (Amount * 100).ToString("0", System.Globalization.CultureInfo.InvariantCulture);
             string trntype = "sales";
             string CurrencyCode = "949";
             switch (CurCode)
@@ -300,7 +298,7 @@ namespace Payment
                 System.IO.Stream os = req.GetRequestStream();
                 os.Write(bytes, 0, bytes.Length);
                 os.Close();
-                System.Net.WebResponse resp = req.GetResponse();
+                using System.Net.WebResponse resp = req.GetResponse();
                 Console.WriteLine(((HttpWebResponse)resp).StatusDescription);
                 os = resp.GetResponseStream();
                 System.IO.StreamReader sr = new System.IO.StreamReader(os);
@@ -340,7 +338,7 @@ namespace Payment
             string Number = CardNumber.Replace(".", "").Replace(",", "").Replace(" ", "").Trim();
             string ExpireDate = GetExpire(ExpireMonth, ExpireYear);
             string CVV2Code = CVV2;
-            string AMOUNT = Amount.ToString().Replace(".", "").Replace(",", "");
+            string AMOUNT = (Amount * 100).ToString("0", System.Globalization.CultureInfo.InvariantCulture);
             string trntype = "sales";
             string CurrencyCode = "949";
             switch (CurCode)
@@ -396,7 +394,7 @@ namespace Payment
                 System.IO.Stream os = req.GetRequestStream();
                 os.Write(bytes, 0, bytes.Length);
                 os.Close();
-                System.Net.WebResponse resp = req.GetResponse();
+                using System.Net.WebResponse resp = req.GetResponse();
                 Console.WriteLine(((HttpWebResponse)resp).StatusDescription);
                 os = resp.GetResponseStream();
                 System.IO.StreamReader sr = new System.IO.StreamReader(os);

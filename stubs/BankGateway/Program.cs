@@ -17,6 +17,9 @@ namespace BankGateway
         /// <summary>Declines while false. Only a test sets it.</summary>
         public bool Approve { get; set; }
 
+        /// <summary>The last posted body, for a test to read.</summary>
+        public string LastRequest { get; private set; }
+
         public Gateway(string prefix)
         {
             listener.Prefixes.Add(prefix);
@@ -41,6 +44,7 @@ namespace BankGateway
         /// <summary>The reply to one posted body, "data=" followed by the request's XML.</summary>
         public string Answer(string body)
         {
+            LastRequest = body;
             int start = body.IndexOf("data=", StringComparison.Ordinal);
             XElement request;
             try { request = XElement.Parse(body.Substring(start + 5)); }

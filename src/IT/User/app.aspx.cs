@@ -278,6 +278,8 @@ namespace IT.User
         }
         protected void btnCancel_Click(object sender, EventArgs e)
         {
+            hdf1.Value = "0";
+            btnSave.Text = Resources.Language.Global_Save;
             pnlBlcok.Visible = false;
             lbtnGroup.Visible = true;
             gwList.Visible = true;
@@ -385,7 +387,7 @@ namespace IT.User
                 db.SaveChanges();
 
                 txtName.Text = "";
-                btnSave.Text = Resources.Language.Global_Update;
+                btnSave.Text = Resources.Language.Global_Save;
                 Error1.ErrorList(true, Resources.Language.Global_Updating, ErrorTag.Apply);
             }
 

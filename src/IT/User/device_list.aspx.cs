@@ -23,8 +23,8 @@ namespace IT.User
             if (!IsPostBack)
             {
                 LoadGroup();               
-                // This needs LoadGroup to have added at least one group. With none, SelectedItem
-                // is null and this line throws.
+                // With no group, LoadGroup has shown the no-data message and there is nothing to list.
+                if (drGroup0.SelectedItem == null) return;
                 int groupId = Convert.ToInt32(drGroup0.SelectedItem.Value);
                 LoadUsers(groupId);
                 LoadUsersList(groupId);
@@ -204,14 +204,14 @@ namespace IT.User
 
                 int deviceid = Convert.ToInt32(lblId.Text);
                 // Every row's quantity is parsed, ticked or not. An empty or non-numeric box
-                // throws before anything is added.
+                // throws before anything is saved.
                 int quantity = Convert.ToInt32(txtQ.Text);
 
-                // An existing assignment for this device is deleted and saved right away. An
-                // unticked row therefore ends unassigned, and a ticked one is re-added with the
-                // new quantity. SingleOrDefault throws if two rows match.
+                // An existing assignment for this device is deleted. An unticked row therefore
+                // ends unassigned, and a ticked one is re-added with the new quantity.
+                // SingleOrDefault throws if two rows match.
                 var q = db.DeviceList.Where(p => p.RelationId == relationId && p.GroupsId == groupId && p.UsersId == usersid && p.DeviceStockId == deviceid).SingleOrDefault();
-                if (q != null) { db.DeviceList.Remove(q); db.SaveChanges(); }
+                if (q != null) { db.DeviceList.Remove(q); }
 
                 if (chAdd.Checked)
                 {
@@ -227,11 +227,12 @@ namespace IT.User
                     isResult = true;
                 }                
             }
-            // The deletions above are already committed. Only new rows wait for this SaveChanges,
-            // and isResult is true only if some row was ticked.
+            // Deletions and new rows are saved together, once every row has been read. isResult
+            // is true only if some row was ticked.
+            db.SaveChanges();
             if (isResult)
             {
-                db.SaveChanges(); LoadUsersList(groupId);
+                LoadUsersList(groupId);
                 pnl1.Visible = false; pnlSearch.Visible = true;
                 Error1.ErrorList(true, Resources.Language.Device_List_Add, ErrorTag.Apply);
             }
@@ -247,10 +248,10 @@ namespace IT.User
                 var q = db.sp_GetDeviceList(relationId, 0, userid, "", 1).Select(p => p).ToList();
                 if (q.Count > 0)
                 {
-                    // The first assignment's group, user and type prefill the form. drUsers is not
-                    // reloaded here, so the user must already be in its list or SelectedValue
-                    // throws.
+                    // The first assignment's group, user and type prefill the form. drUsers is
+                    // reloaded for that group first, so the user is in its list.
                     drGroup.SelectedValue = q[0].GroupsId.ToString();
+                    drGroup_SelectedIndexChanged(sender, e);
                     drUsers.SelectedValue = q[0].UsersId.ToString();
                     dropType.SelectedValue = q[0].TypeId.ToString();
                     // The device grid is rebound for that type before the rows are ticked. Only
@@ -279,6 +280,9 @@ namespace IT.User
             }
             if (editext == "adddevice")
             {
+                // The add panel takes the user's own group, and drUsers is reloaded for it.
+                drGroup.SelectedValue = db.sp_GetUsers(relationId, Guid.Empty, Guid.Empty, "", 0, 0).Single(p => p.UsersId == userid).GroupsId.ToString();
+                drGroup_SelectedIndexChanged(sender, e);
                 drUsers.SelectedValue = userid.ToString();
                 // Uses the type already selected in dropType.
                 dropType_SelectedIndexChanged(sender, e);

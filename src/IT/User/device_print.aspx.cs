@@ -16,6 +16,8 @@ namespace IT.User
             if (!this.Page.IsPostBack)
             {
                 LoadGroup();
+                // With no group, LoadGroup has shown the no-data message and there is nothing to list.
+                if (dropGroup.SelectedItem == null) return;
                 // Called directly so the user list is filled for the first group, the all-users
                 // entry "0", on first load.
                 dropGroup_SelectedIndexChanged(sender, e);

@@ -132,7 +132,7 @@ namespace IT.User
 
                 txtGroup.Text = "";
                 chBox.Checked = false;
-                btnSave.Text = Resources.Language.Global_Update;
+                btnSave.Text = Resources.Language.Global_Save;
 
                 Error1.ErrorList(true, Resources.Language.Global_Updating, ErrorTag.Apply);
             }
@@ -369,6 +369,8 @@ namespace IT.User
 
         protected void btnCancel_Click(object sender, EventArgs e)
         {
+            hdf1.Value = "0";
+            btnSave.Text = Resources.Language.Global_Save;
             pnlHide.Visible = false;
             lbtnShow.Visible = true;
             gwList.Visible = true;

@@ -215,6 +215,8 @@ namespace IT.User
 
         protected void btnCancel_Click(object sender, EventArgs e)
         {
+            hdf1.Value = "0";
+            btnSave.Text = Resources.Language.Global_Save;
             pnlHide.Visible = false;
             lbtnShow.Visible = true;
             gwList.Visible = true;
@@ -353,7 +355,7 @@ namespace IT.User
                 db.SaveChanges();
 
                 txtGroup.Text = "";
-                btnSave.Text = Resources.Language.Global_Update;
+                btnSave.Text = Resources.Language.Global_Save;
                 Error1.ErrorList(true, Resources.Language.Global_Updating, ErrorTag.Apply);
             }
 
