@@ -648,7 +648,7 @@ public static class Static
         get { return HttpContext.Current.Items["TLang"] as string; }
         set { HttpContext.Current.Items["TLang"] = value; }
     }
-    public static string GoUrlExsss()
+    public static string GoUrlLang()
     {
         var requst = HttpContext.Current.Request;
         return ("https://" + requst.Url.Authority + "/" + TLang + "/");

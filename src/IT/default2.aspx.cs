@@ -65,8 +65,8 @@ namespace IT
                     Guid RelationId = _Business.RelationId;
 
                     //Validacion existe Login
-                    var logss = db.Logs.Where(p => p.RelationId == RelationId && (p.StatusId == (Byte)TLogs.slWebLogin || p.StatusId == (Byte)TLogs.slAppLogin)).ToList();
-                    db.Logs.RemoveRange(logss);
+                    var loginLogs = db.Logs.Where(p => p.RelationId == RelationId && (p.StatusId == (Byte)TLogs.slWebLogin || p.StatusId == (Byte)TLogs.slAppLogin)).ToList();
+                    db.Logs.RemoveRange(loginLogs);
                     db.SaveChanges();
 
                     //Salvar Logs

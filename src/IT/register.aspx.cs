@@ -89,10 +89,10 @@ namespace IT
             string ip = "127.0.0.1";
             string isocode = "";
             ip = Common.GetRealIP();
-            var getso = db.GetIP(ip).Select(p=>p).ToList();
-            if (getso.Count > 0)
+            var ipCountry = db.GetIP(ip).Select(p=>p).ToList();
+            if (ipCountry.Count > 0)
             {
-                isocode = getso[0].Code;
+                isocode = ipCountry[0].Code;
             }
 
             dropCountry.Items.Clear();
@@ -232,15 +232,15 @@ namespace IT
                 CreateDate = DateTime.Now,
             };
 
-            using LanbeBexEntities db0ttttttt = new LanbeBexEntities();
-            db0ttttttt.Logs.Add(log);
-            db0ttttttt.SaveChanges();
+            using LanbeBexEntities logDb = new LanbeBexEntities();
+            logDb.Logs.Add(log);
+            logDb.SaveChanges();
 
             if (GateType.TCompiler == GateType.TRelase.cpOnPremise)
             {
                 var f = db.Business.Where(p => p.RelationId == relationId).SingleOrDefault(); 
-                var fntttt = db.License.Where(p => p.RelationId == relationId).SingleOrDefault();
-                SessionEx.Users.AddLoginSessionList(0, f.BusinessId, 0, f.RelationId, f.Name, f.Firstname + " " + f.Lastname, rnd.Next(1111, 9999), fntttt.Protection, fntttt.Inventory, fntttt.Activities, fntttt.Record, fntttt.Press, fntttt.Extension);
+                var license = db.License.Where(p => p.RelationId == relationId).SingleOrDefault();
+                SessionEx.Users.AddLoginSessionList(0, f.BusinessId, 0, f.RelationId, f.Name, f.Firstname + " " + f.Lastname, rnd.Next(1111, 9999), license.Protection, license.Inventory, license.Activities, license.Record, license.Press, license.Extension);
                 if (GateType.TCompiler == GateType.TRelase.cpOnPremise)
                 {
                     Response.Redirect("/LanbeBex/User/default.aspx");

@@ -161,7 +161,7 @@ namespace Payment
             string MotoInd = "N";
             string InstallmentCnt = Installment;
 
-            string THALASSA_URL = System.Configuration.ConfigurationManager.AppSettings["GarantiPosUrl"] ?? "https://sanalposprov.garanti.com.tr/VPServlet";
+            string PosUrl = System.Configuration.ConfigurationManager.AppSettings["GarantiPosUrl"] ?? "https://sanalposprov.garanti.com.tr/VPServlet";
 
             // The inner hash uses the terminal id with a leading "0" while the outer hash uses it
             // bare, e.g. "1234567" becomes "01234567" here. Both hashes are upper-cased hex SHA-1.
@@ -187,7 +187,7 @@ namespace Payment
                 // The gateway reads the XML from the "data" form field.
                 string data = "data=" + sData;
 
-                System.Net.WebRequest req = System.Net.WebRequest.Create(THALASSA_URL);
+                System.Net.WebRequest req = System.Net.WebRequest.Create(PosUrl);
                 req.Method = "POST";
                 byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
                 req.ContentType = "application/x-www-form-urlencoded";
@@ -271,7 +271,7 @@ namespace Payment
             string MotoInd = "N";
             string InstallmentCnt = Installment;
 
-            string THALASSA_URL = System.Configuration.ConfigurationManager.AppSettings["AkbankPosUrl"] ?? "https://www.sanalakpos.com/fim/api";
+            string PosUrl = System.Configuration.ConfigurationManager.AppSettings["AkbankPosUrl"] ?? "https://www.sanalakpos.com/fim/api";
 
 
             string sSecurityData = GetSHA1(ProvisionPassword + TerminalIDWithZero).ToUpper();
@@ -290,7 +290,7 @@ namespace Payment
             {
                 string data = "data=" + sData;
 
-                System.Net.WebRequest req = System.Net.WebRequest.Create(THALASSA_URL);
+                System.Net.WebRequest req = System.Net.WebRequest.Create(PosUrl);
                 req.Method = "POST";
                 byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
                 req.ContentType = "application/x-www-form-urlencoded";
@@ -367,7 +367,7 @@ namespace Payment
             string MotoInd = "N";
             string InstallmentCnt = Installment;
 
-            string THALASSA_URL = System.Configuration.ConfigurationManager.AppSettings["IsBankPosUrl"] ?? "https://sanalpos.isbank.com.tr/fim/api";
+            string PosUrl = System.Configuration.ConfigurationManager.AppSettings["IsBankPosUrl"] ?? "https://sanalpos.isbank.com.tr/fim/api";
 
             string sSecurityData = GetSHA1(ProvisionPassword + TerminalIDWithZero).ToUpper();
             string sHashedPassword = GetSHA1(OrderID + TerminalID + Number + AMOUNT + sSecurityData).ToUpper();
@@ -386,7 +386,7 @@ namespace Payment
             {
                 string data = "data=" + sData;
 
-                System.Net.WebRequest req = System.Net.WebRequest.Create(THALASSA_URL);
+                System.Net.WebRequest req = System.Net.WebRequest.Create(PosUrl);
                 req.Method = "POST";
                 byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
                 req.ContentType = "application/x-www-form-urlencoded";

@@ -90,9 +90,9 @@ namespace IT.User
                 for (var i = 0; i < rows.Length; i++)
                 {
                     var id = int.Parse(rows[i]);
-                    var multi = db.Groups
+                    var gr = db.Groups
                         .Where(p => p.RelationId==relationId && p.GroupsId == id).SingleOrDefault();
-                    if (multi != null) { txt += multi.Name; }
+                    if (gr != null) { txt += gr.Name; }
                     // This counts down the ids still left so that ", " goes between names and
                     // never after the last one.
                     quantity--;
@@ -139,9 +139,9 @@ namespace IT.User
                 for (var i = 0; i < rows.Length; i++)
                 {
                     int id = Convert.ToInt32(rows[i]);
-                    var multi = db.Groups
+                    var gr = db.Groups
                         .Where(p => p.RelationId==relationId && p.GroupsId == id).SingleOrDefault();
-                    if (multi != null) { txt += multi.Name; }
+                    if (gr != null) { txt += gr.Name; }
                     quantity--;
                     if (quantity > 0) { txt += ", "; }
                 }
@@ -331,7 +331,7 @@ namespace IT.User
             // trailing comma. For example, ticked ids 2, 5 and 9 give "2,5,9", and no ticks give
             // "".
             int i = 0;
-            string replace = "";
+            string groupIds = "";
             foreach (ListItem l in cbox.Items)
             {
                 if (l.Selected == true) { i++; }
@@ -341,8 +341,8 @@ namespace IT.User
                 if (l.Selected == true)
                 {
                     i--;
-                    if (i == 0) { replace += l.Value; }
-                    else { replace += l.Value + ","; }
+                    if (i == 0) { groupIds += l.Value; }
+                    else { groupIds += l.Value + ","; }
                 }
             }
 
@@ -359,7 +359,7 @@ namespace IT.User
                 {
                     RelationId = relationId,
                     Name = name,
-                    Groups = replace,
+                    Groups = groupIds,
                     WorkTimeId = worktimeid,
                     IsSend = false,
                     IsActive = chBox.Checked
@@ -379,7 +379,7 @@ namespace IT.User
                 }
 
                 data.Name = name;
-                data.Groups = replace;
+                data.Groups = groupIds;
                 data.WorkTimeId = worktimeid;
                 // Every save resets IsSend, so an edited rule shows as pending again.
                 data.IsSend = false;

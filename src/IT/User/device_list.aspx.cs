@@ -242,8 +242,8 @@ namespace IT.User
         {
             Guid relationId = SessionEx.Users.RelationId();
             int userid = Convert.ToInt32(((Button)sender).CommandArgument);
-            string editext = ((Button)sender).CommandName;
-            if (editext == "editdevice")
+            string commandName = ((Button)sender).CommandName;
+            if (commandName == "editdevice")
             {
                 var q = db.sp_GetDeviceList(relationId, 0, userid, "", 1).Select(p => p).ToList();
                 if (q.Count > 0)
@@ -278,7 +278,7 @@ namespace IT.User
                 }
                 Error1.ErrorList(true, Resources.Language.Device_List_IsEdit, ErrorTag.Edit);
             }
-            if (editext == "adddevice")
+            if (commandName == "adddevice")
             {
                 // The add panel takes the user's own group, and drUsers is reloaded for it.
                 drGroup.SelectedValue = db.sp_GetUsers(relationId, Guid.Empty, Guid.Empty, "", 0, 0).Single(p => p.UsersId == userid).GroupsId.ToString();

@@ -82,8 +82,8 @@ namespace IT.User
             {
                 // The name check leaves out the group being edited, so saving an unchanged name is
                 // allowed. SingleOrDefault throws if two rows already match.
-                Data.Groups ch = db.Groups.Where(p => p.RelationId == relationId && p.Name == group && p.GroupsId != groupsId).SingleOrDefault();
-                if (ch != null)
+                Data.Groups duplicate = db.Groups.Where(p => p.RelationId == relationId && p.Name == group && p.GroupsId != groupsId).SingleOrDefault();
+                if (duplicate != null)
                 {
                     //Báo lỗi, nhóm và miêu tả đã tồn tại
                     Error1.ErrorList(true, Resources.Language.Group_Error1, ErrorTag.Alert);
@@ -92,8 +92,8 @@ namespace IT.User
             }
             else
             {
-                Data.Groups sb = db.Groups.Where(p => p.RelationId == relationId && p.Name == group).SingleOrDefault();
-                if (sb != null)
+                Data.Groups duplicate = db.Groups.Where(p => p.RelationId == relationId && p.Name == group).SingleOrDefault();
+                if (duplicate != null)
                 {
                     //Báo lỗi, nhóm và miêu tả đã tồn tại
                     Error1.ErrorList(true, Resources.Language.Group_Error1, ErrorTag.Alert);
@@ -109,8 +109,8 @@ namespace IT.User
 			{
                 // New groups start with Color 0 and IsGRule false. The edit branch sets IsGRule to
                 // true.
-                Data.Groups gs = new Data.Groups { RelationId = relationId, Name = group, GRuleId = role, IsGRule = false, Color = 0, Collapse = chBox.Checked };
-                db.Groups.Add(gs);
+                Data.Groups newGroup = new Data.Groups { RelationId = relationId, Name = group, GRuleId = role, IsGRule = false, Color = 0, Collapse = chBox.Checked };
+                db.Groups.Add(newGroup);
                 db.SaveChanges();
                 Error1.ErrorList(true, Resources.Language.Group_Add, ErrorTag.Apply);
             }
@@ -340,8 +340,8 @@ namespace IT.User
                 // Contacts are moved to the default group before this group is removed. One
                 // SaveChanges call then commits both. The guard above means the target is never
                 // the group being deleted.
-                Data.Groups bn = db.Groups.Where(p => p.RelationId == relationId && p.Name == TMasterGroup).SingleOrDefault();
-                int masterGroupid = bn.GroupsId;
+                Data.Groups masterGroup = db.Groups.Where(p => p.RelationId == relationId && p.Name == TMasterGroup).SingleOrDefault();
+                int masterGroupid = masterGroup.GroupsId;
                 // ToList loads the contacts as tracked entities, so the changed GroupsId values
                 // are saved by SaveChanges below.
                 db.Related.Where(p => p.RelationId == relationId && p.GroupsId == groupid).ToList().ForEach(p => p.GroupsId = masterGroupid);

@@ -247,8 +247,8 @@ namespace IT.User
             {
                 //Group Edit
                 var query = db.GRule.Where(p => p.RelationId == relationId && p.Name == name && p.GRuleId != gruleId);
-                var obj1 = query.SingleOrDefault();
-                if (obj1 != null)
+                var duplicate = query.SingleOrDefault();
+                if (duplicate != null)
                 {
                     Error1.ErrorList(true, Resources.Language.Group_Rule_Error1, ErrorTag.Alert);
                     return;
@@ -258,8 +258,8 @@ namespace IT.User
             {
                 //Group Add
                 var query = db.GRule.Where(p => p.RelationId == relationId && p.Name == name);
-                var obj1 = query.SingleOrDefault();
-                if (obj1 != null)
+                var duplicate = query.SingleOrDefault();
+                if (duplicate != null)
                 {
                     Error1.ErrorList(true, Resources.Language.Group_Rule_Error1, ErrorTag.Alert);
                     return;
@@ -305,13 +305,13 @@ namespace IT.User
             if (item == null)
             {
                 //Add
-                var item2 = new Data.GRule
+                var newRule = new Data.GRule
                 {
                     RelationId = relationId,
                     Name = name,
                     Authorize = role
                 };
-                db.GRule.Add(item2);
+                db.GRule.Add(newRule);
                 db.SaveChanges();
 
                 Error1.ErrorList(true, Resources.Language.Group_Rule_Add, ErrorTag.Apply);
@@ -336,17 +336,17 @@ namespace IT.User
                 // Every live USB, web, app and work-time entry in the relation gets IsSend
                 // cleared, not just those tied to this group. They go out again with the updated
                 // rules.
-                var masterr = db.Usb.Where(p => p.RelationId == relationId && p.IsDelete == false).ToList();
-                masterr.ForEach(p => p.IsSend = false);
+                var usbs = db.Usb.Where(p => p.RelationId == relationId && p.IsDelete == false).ToList();
+                usbs.ForEach(p => p.IsSend = false);
 
-                var masterw = db.Web.Where(p => p.RelationId == relationId && p.IsDelete == false).ToList();
-                masterw.ForEach(p => p.IsSend = false);
+                var webs = db.Web.Where(p => p.RelationId == relationId && p.IsDelete == false).ToList();
+                webs.ForEach(p => p.IsSend = false);
 
-                var mastera = db.App.Where(p => p.RelationId == relationId && p.IsDelete == false).ToList();
-                mastera.ForEach(p => p.IsSend = false);
+                var apps = db.App.Where(p => p.RelationId == relationId && p.IsDelete == false).ToList();
+                apps.ForEach(p => p.IsSend = false);
 
-                var mastert = db.WorkTime.Where(p => p.RelationId == relationId && p.IsDelete == false).ToList();
-                mastert.ForEach(p => p.IsSend = false);
+                var workTimes = db.WorkTime.Where(p => p.RelationId == relationId && p.IsDelete == false).ToList();
+                workTimes.ForEach(p => p.IsSend = false);
                 db.SaveChanges();
 
                 // Only groups that use this rule group are marked with IsGRule.
