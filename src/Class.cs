@@ -757,7 +757,7 @@ public static string GoUrlNotLang()
     public static bool LoadStation(Guid relationId, DropDownList drop, int groupId)
     {
         using var db = new IT.Data.LanbeBexEntities();
-        var Station = db.sp_GetStation(relationId, Guid.Empty, Guid.Empty, 0, "", groupId, true, 1).Select(p => p).ToList();
+        var Station = db.sp_GetStation(relationId, Guid.Empty, Guid.Empty, 0, "", groupId, true, 1).ToList();
         if (Station != null)
         {
             drop.Items.Clear();
@@ -805,7 +805,7 @@ public static string GoUrlNotLang()
     public static bool LoadStationEx(Guid relationId, IT.SelectBoxControl drop, int groupId)
     {
         using var db = new IT.Data.LanbeBexEntities();
-        var Station = db.sp_GetStation(relationId, Guid.Empty, Guid.Empty, 0, "", groupId, true, 1).Select(p => p).ToList();
+        var Station = db.sp_GetStation(relationId, Guid.Empty, Guid.Empty, 0, "", groupId, true, 1).ToList();
         if (Station != null)
         {
             drop.ClearItems();

@@ -21,7 +21,7 @@ namespace IT
         } 
         private void LoadCountry()
         {
-            var fn = db.Country.Select(p => (Country)p).ToList();
+            var fn = db.Country.ToList();
             dropCountry.Items.Clear();
             dropCountry.Items.Add(new ListItem("Selected", "0"));
 

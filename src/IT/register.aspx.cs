@@ -27,7 +27,7 @@ namespace IT
         {
             if (GateType.TCompiler == GateType.TRelase.cpOnPremise)
             {
-                var bs = db.Business.Select(p => (Business)p).SingleOrDefault();
+                var bs = db.Business.SingleOrDefault();
                 if (bs != null)
                 {
                     lcH1.Text = "If you are already registered on-premise, only one registration can be opened.";
@@ -84,12 +84,12 @@ namespace IT
         }
         private void LoadCountry()
         {
-            var fn = db.Country.Select(p=>(Country)p).ToList();
+            var fn = db.Country.ToList();
             int countryrecord = 0;
             string ip = "127.0.0.1";
             string isocode = "";
             ip = Common.GetRealIP();
-            var ipCountry = db.GetIP(ip).Select(p=>p).ToList();
+            var ipCountry = db.GetIP(ip).ToList();
             if (ipCountry.Count > 0)
             {
                 isocode = ipCountry[0].Code;

@@ -64,7 +64,7 @@ namespace IT.User
             byte isgroup = 0;
             // sp_GetUsers gets isgroup 1 only for a positive group id.
             if (groupId > 0) { isgroup = 1; }
-            var query = db.sp_GetUsers(relationId, Guid.Empty, Guid.Empty, "", groupId, isgroup).Select(p => p).ToList();
+            var query = db.sp_GetUsers(relationId, Guid.Empty, Guid.Empty, "", groupId, isgroup).ToList();
             drUsers.Items.Clear();
             foreach (var result in query)
             {
@@ -77,7 +77,7 @@ namespace IT.User
             string search = txtSearch.Text;
             byte isgroup = 0;
             if (groupId > 0) { isgroup = 1; }
-            var query = db.sp_GetUsers(relationid, Guid.Empty, Guid.Empty, search, groupId, isgroup).Select(p => p).ToList();
+            var query = db.sp_GetUsers(relationid, Guid.Empty, Guid.Empty, search, groupId, isgroup).ToList();
             if (query.Count > 0)
             {
                 gwList.DataSource = query;               
@@ -106,7 +106,7 @@ namespace IT.User
         private void LoadDeviceList(byte Id)
         {
             Guid relationId = SessionEx.Users.RelationId();
-            var query = db.sp_GetDeviceStock(relationId, 0, 0, Id, "", 0).Select(p => p).ToList();
+            var query = db.sp_GetDeviceStock(relationId, 0, 0, Id, "", 0).ToList();
             if (query.Count > 0)
             {                 
                 gwDeviceList.DataSource = query;
@@ -168,7 +168,7 @@ namespace IT.User
             int userId = Convert.ToInt32(lblId.Text);
 
             // This is one stored-procedure call per user row on every bind.
-            var q = db.sp_GetDeviceList(relationId, 0, userId, "", 1).Select(p => p).ToList();
+            var q = db.sp_GetDeviceList(relationId, 0, userId, "", 1).ToList();
             if (q.Count > 0)
             {
                 // A user with assigned devices gets an edit button. Otherwise it becomes an add
@@ -245,7 +245,7 @@ namespace IT.User
             string commandName = ((Button)sender).CommandName;
             if (commandName == "editdevice")
             {
-                var q = db.sp_GetDeviceList(relationId, 0, userid, "", 1).Select(p => p).ToList();
+                var q = db.sp_GetDeviceList(relationId, 0, userid, "", 1).ToList();
                 if (q.Count > 0)
                 {
                     // The first assignment's group, user and type prefill the form. drUsers is
@@ -309,7 +309,7 @@ namespace IT.User
         /// <summary>
         /// Attaches a delete confirmation to each remove button when the button is created.
         /// </summary>
-        protected void btnInRemove_Init(object sender, EventArgs e) {  JavaScript.Confirms((WebControl)(Button)sender, Resources.Language.Global_Delete); }
+        protected void btnInRemove_Init(object sender, EventArgs e) {  JavaScript.Confirms((WebControl)sender, Resources.Language.Global_Delete); }
 
         protected void btnSearch_Click(object sender, EventArgs e)
         {

@@ -56,7 +56,7 @@ namespace IT.User
             Guid relationId = SessionEx.Users.RelationId();
             byte isgroup = 0;
             if (groupId > 0) { isgroup = 1; }
-            var query = db.sp_GetUsers(relationId, Guid.Empty, Guid.Empty, "", groupId, isgroup).Select(p => p).ToList();
+            var query = db.sp_GetUsers(relationId, Guid.Empty, Guid.Empty, "", groupId, isgroup).ToList();
             if (query != null)
             {
                 // Choosing the placeholder "0" runs LoadAnalysis with user id 0.

@@ -408,7 +408,7 @@ namespace IT.User
             // Authorize holds decimal rule ids separated by commas, for example "5,6,14". Each
             // piece is matched against the enum's numeric text. A piece that matches no member
             // adds nothing to the cell.
-            var values = item.Authorize.Split(',').ToArray();
+            var values = item.Authorize.Split(',');
             var max = values.Length;
             for (var i = 0; i < values.Length; i++, max--)
             {
@@ -577,7 +577,7 @@ namespace IT.User
                 whichItem = item.Authorize;
                 if (whichItem != "")
                 {
-                    var values = whichItem.Split(',').ToArray();
+                    var values = whichItem.Split(',');
                     for (var i = 0; i < values.Length; i++)
                     {
                         for (var j = 0; j < cboxRole.Items.Count; j++)
