@@ -658,8 +658,6 @@ public static class Static
     /// </summary>
     public static string GoLang()
     {
-        var requst = HttpContext.Current.Request;
-       
         if (GateType.TCompiler  == GateType.TRelase.cpOnPremise)
         {
             return ("/LanbeBex/"+ TLang + "/");

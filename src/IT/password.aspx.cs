@@ -82,7 +82,7 @@ namespace IT
                         rng.GetBytes(bytes);
                         v = BitConverter.ToUInt32(bytes, 0) % 999999999;
                     }
-                    string sifregenerate = Generator.GetCode(v); ;
+                    string sifregenerate = Generator.GetCode(v);
                     string sifreEncrpt = Common.EncryptStringToBytes(sifregenerate).Trim();
                     fn.Password = sifreEncrpt;
                     db.SaveChanges();

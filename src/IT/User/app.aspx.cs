@@ -245,7 +245,6 @@ namespace IT.User
         protected void btnRemove_Click(object sender, EventArgs e)
         {
             int Id = 0;
-            int businessId = SessionEx.Users.BusinessId();
             var relationId = SessionEx.Users.RelationId();
 
             Id = Convert.ToInt32(((Button)sender).CommandArgument);

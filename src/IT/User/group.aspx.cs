@@ -192,8 +192,7 @@ namespace IT.User
 
             //Phân tích quyền
             string[] arr = ru.Authorize.Split(',');
-            int count = arr.Length;
-            for (int i = 0; i < arr.Length; count--, i++)
+            for (int i = 0; i < arr.Length; i++)
             {
                 // Each comma-separated token from "1" to "26" adds one div, e.g. "3,5" gives the
                 // Rule3 div then the Rule5 div. Tokens that don't match exactly, such as " 5", are
@@ -324,7 +323,6 @@ namespace IT.User
         protected void btnRemove_Click(object sender, EventArgs e)
         {
             int groupid = 0;
-            int businessId = SessionEx.Users.BusinessId();
             Guid relationId = SessionEx.Users.RelationId();
             
             groupid = Convert.ToInt32(((Button)sender).CommandArgument);

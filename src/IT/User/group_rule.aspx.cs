@@ -409,8 +409,7 @@ namespace IT.User
             // piece is matched against the enum's numeric text. A piece that matches no member
             // adds nothing to the cell.
             var values = item.Authorize.Split(',');
-            var max = values.Length;
-            for (var i = 0; i < values.Length; i++, max--)
+            for (var i = 0; i < values.Length; i++)
             {
                 if (values[i] == ((byte)TRule.auScreen).ToString())
                 {
@@ -610,7 +609,6 @@ namespace IT.User
         protected void btnRemove_Click(object sender, EventArgs e)
         {
             var gruleId = 0;
-            var businessId = SessionEx.Users.BusinessId();
             var relationId = SessionEx.Users.RelationId();
             gruleId = Convert.ToInt32(((System.Web.UI.WebControls.Button)sender).CommandArgument);
 
