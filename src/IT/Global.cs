@@ -9,10 +9,10 @@ namespace System.Global
     /// <summary>Log status ids, the user-event codes of GateType.</summary>
     public enum TLogs : byte
     {
-        slWebLogin = 3,
-        ueWebLogin = 3,
-        slAppLogin = 22,
-        slWebFailed = 32
+        slWebLogin = GateType.ueWebLogin,
+        ueWebLogin = GateType.ueWebLogin,
+        slAppLogin = GateType.ueAppLogin,
+        slWebFailed = GateType.ueWebLoginError
     }
 
     public enum TConfig
@@ -28,7 +28,7 @@ namespace IT.LanbeBex_Lib
         /// <summary>The TypeId of a Setting row; the numbers are GateType.TGetSetting's.</summary>
         public enum TSettingType : byte
         {
-            stRecord = 17
+            stRecord = (byte)GateType.TGetSetting.Record
         }
     }
 }

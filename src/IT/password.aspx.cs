@@ -47,7 +47,7 @@ namespace IT
                 List<Logs> user;
                 var today = DateTime.Now;
                 var time = today.AddHours(-6);
-                user = db.Logs.Where(p => p.RelationId == relationId && p.StatusId == 31 && p.CreateDate >= time && p.CreateDate <= DateTime.Now).ToList();
+                user = db.Logs.Where(p => p.RelationId == relationId && p.StatusId == GateType.ueMail && p.CreateDate >= time && p.CreateDate <= DateTime.Now).ToList();
                 if (user.Count > 5)
                 {
                     Error1.ErrorList(true, Resources.Language.Password_Error3, ErrorTag.Alert);
@@ -64,7 +64,7 @@ namespace IT
                     {
                         RelationId = relationId,
                         StationId = 0,
-                        StatusId = 31,
+                        StatusId = GateType.ueMail,
                         Status = "ueMail",
                         IPIn = "",
                         IPOut = "",

@@ -223,7 +223,7 @@ namespace IT
             {
                 RelationId = relationId,
                 StationId = 0,
-                StatusId = 2,
+                StatusId = GateType.ueWebRegister,
                 Status = "ueWebRegister",
 
                 IPIn = "",
